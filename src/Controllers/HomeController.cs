@@ -70,20 +70,20 @@ namespace CloudDriveWeb.Controllers
             Directory.CreateDirectory(Path.Combine(driveLetter, "Data").ToString());
 
             // Create file1
-            FileStream m_f1 = File.Create(Path.Combine(driveLetter, "Data", "First.txt").ToString());
+            FileStream m_f1 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "First.txt").ToString());
             // File.Create leaves the file open; it must be closed before WriteAllText reopens the
             // same path.
             m_f1.Close();
             m_f1.Dispose();
             // Write to file1
-            File.WriteAllText(Path.Combine(driveLetter, "Data", "First.txt").ToString(), "First File Data");
+            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "First.txt").ToString(), "First File Data");
 
             // Create file2
-            FileStream m_f2 = File.Create(Path.Combine(driveLetter, "Data", "Second.txt").ToString());
+            FileStream m_f2 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "Second.txt").ToString());
             m_f2.Close();
             m_f2.Dispose();
             // Write to file2
-            File.WriteAllText(Path.Combine(driveLetter, "Data", "Second.txt").ToString(), "Second File Data");
+            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "Second.txt").ToString(), "Second File Data");
 
             data = new DriveData();
 

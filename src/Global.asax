@@ -1,0 +1,1 @@
+<%@ Application Inherits="CloudDriveWeb.MvcApplication" Language="C#" %>
