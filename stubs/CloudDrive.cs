@@ -18,13 +18,13 @@ namespace Microsoft.WindowsAzure.StorageClient
         /// </summary>
         private static readonly Dictionary<string, Uri> mountedDrives = new Dictionary<string, Uri>();
 
-        private readonly Uri uri;
+        private readonly Storage.Blob.CloudPageBlob blob;
         private readonly string folder;
 
-        internal CloudDrive(Uri uri)
+        internal CloudDrive(Storage.Blob.CloudPageBlob blob)
         {
-            this.uri = uri;
-            folder = Path.Combine(Path.GetTempPath(), uri.AbsolutePath.Trim('/').Replace('/', '_'));
+            this.blob = blob;
+            folder = Path.Combine(Path.GetTempPath(), blob.Uri.AbsolutePath.Trim('/').Replace('/', '_'));
         }
 
         /// <summary>
@@ -41,16 +41,20 @@ namespace Microsoft.WindowsAzure.StorageClient
         }
 
         /// <summary>
-        /// Nothing to do: the folder is made at mount.
+        /// Makes the drive's page blob when there is none; the folder is made at mount.
         /// </summary>
         public void CreateIfNotExist(int sizeInMB)
         {
+            if (!blob.Exists())
+            {
+                blob.Create(sizeInMB * 1024L * 1024L);
+            }
         }
 
         public string Mount(int cacheSize, DriveMountOptions options)
         {
             Directory.CreateDirectory(folder);
-            mountedDrives[folder] = uri;
+            mountedDrives[folder] = blob.Uri;
             return folder;
         }
 
@@ -67,7 +71,7 @@ namespace Microsoft.WindowsAzure.StorageClient
         /// </summary>
         public static CloudDrive CreateCloudDrive(this CloudStorageAccount account, string blobUri)
         {
-            return new CloudDrive(new Uri(account.Account.BlobEndpoint, blobUri));
+            return new CloudDrive(new Storage.Blob.CloudPageBlob(new Uri(account.Account.BlobEndpoint, blobUri), account.Account.Credentials));
         }
     }
 }

@@ -63,10 +63,5 @@ namespace Microsoft.WindowsAzure.StorageClient
         {
             return Blob.DeleteIfExists();
         }
-
-        public void Create(long size)
-        {
-            Blob.Create(size);
-        }
     }
 }

@@ -37,7 +37,7 @@ namespace CloudDriveWeb.Tests
             Storage.Blob.CloudPageBlob blob = Storage.CloudStorageAccount.DevelopmentStorageAccount.CreateCloudBlobClient()
                .GetContainerReference("drives").GetPageBlobReference("TestDrive.vhd");
             blob.FetchAttributes();
-            Assert.Equal(20971520, blob.Properties.Length);
+            Assert.Equal(26214400, blob.Properties.Length);
         }
     }
 }

@@ -41,10 +41,6 @@ namespace CloudDriveWeb.Controllers
             // Delete any drive that conflicts with a new drive that will be created.
             driveBlob.DeleteIfExists();
 
-            // Page blob size in bytes: 20 × 1024 × 1024 = 20971520, a multiple of the 512-byte
-            // page.
-            driveBlob.Create(20971520); // 20 MB
-
             // Unmount any mounted drives
             foreach (KeyValuePair<string, Uri> mountedDrive in CloudDrive.GetMountedDrives())
             {
