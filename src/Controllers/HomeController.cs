@@ -63,23 +63,23 @@ namespace CloudDriveWeb.Controllers
             string driveLetter = drive1.Mount(0, DriveMountOptions.None);
 
             // Create a directory drive with sub-structure
-            Directory.CreateDirectory(Path.Combine(driveLetter, "Data").ToString());
+            Directory.CreateDirectory(Path.Combine(driveLetter, "Data"));
 
             // Create file1
-            FileStream m_f1 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "First.txt").ToString());
+            FileStream m_f1 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "First.txt"));
             // File.Create leaves the file open; it must be closed before WriteAllText reopens the
             // same path.
             m_f1.Close();
             m_f1.Dispose();
             // Write to file1
-            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "First.txt").ToString(), "First File Data");
+            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "First.txt"), "First File Data");
 
             // Create file2
-            FileStream m_f2 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "Second.txt").ToString());
+            FileStream m_f2 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "Second.txt"));
             m_f2.Close();
             m_f2.Dispose();
             // Write to file2
-            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "Second.txt").ToString(), "Second File Data");
+            System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "Second.txt"), "Second File Data");
 
             data = new DriveData();
 
