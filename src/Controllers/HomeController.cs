@@ -66,18 +66,18 @@ namespace CloudDriveWeb.Controllers
             Directory.CreateDirectory(Path.Combine(driveLetter, "Data"));
 
             // Create file1
-            FileStream m_f1 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "First.txt"));
+            FileStream file1 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "First.txt"));
             // File.Create leaves the file open; it must be closed before WriteAllText reopens the
             // same path.
-            m_f1.Close();
-            m_f1.Dispose();
+            file1.Close();
+            file1.Dispose();
             // Write to file1
             System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "First.txt"), "First File Data");
 
             // Create file2
-            FileStream m_f2 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "Second.txt"));
-            m_f2.Close();
-            m_f2.Dispose();
+            FileStream file2 = System.IO.File.Create(Path.Combine(driveLetter, "Data", "Second.txt"));
+            file2.Close();
+            file2.Dispose();
             // Write to file2
             System.IO.File.WriteAllText(Path.Combine(driveLetter, "Data", "Second.txt"), "Second File Data");
 
