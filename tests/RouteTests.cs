@@ -9,11 +9,11 @@ namespace CloudDriveWeb.Tests
     {
         private class FakeRequest : HttpRequestBase
         {
-            public string Path;
+            public string AppRelativePath;
 
             public override string AppRelativeCurrentExecutionFilePath
             {
-                get { return Path; }
+                get { return AppRelativePath; }
             }
 
             public override string PathInfo
@@ -36,7 +36,7 @@ namespace CloudDriveWeb.Tests
         {
             RouteCollection routes = new RouteCollection();
             MvcApplication.RegisterRoutes(routes);
-            return routes.GetRouteData(new FakeContext { Fake = new FakeRequest { Path = path } });
+            return routes.GetRouteData(new FakeContext { Fake = new FakeRequest { AppRelativePath = path } });
         }
 
         [Fact]
